@@ -6,7 +6,6 @@ using System.Runtime.Serialization.Json;
 using System.Web.UI;
 using Telerik.Web.UI;
 using COMPONENTS;
-using GENERAL.Functions;
 using PROJETO.DataProviders;
 
 namespace PROJETO.DataPages
@@ -305,9 +304,9 @@ namespace PROJETO.DataPages
 		/// Updates the DataProviderItem with the page values from controls.
 		/// </summary>
 		public override void UpdateItemFromControl(global::PROJETO.DataProviders.GeneralDataProviderItem Item) {
-			// Controls are copied into the Item only on postbacks outside Resume. In Resume the
+			// Controls are copied into the Item only on postbacks outside View. In View the
 			// controls stay disabled, so the Item keeps its stored values.
-			if (this.PageState != FormStateEnum.Resume && this.IsPostBack) {
+			if (this.PageState != FormStateEnum.View && this.IsPostBack) {
 				Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
 			    // The picture is read from the session as Base64 text, not from a control. A
 			    // missing key writes null and clears the stored picture. Text that is not valid
@@ -325,11 +324,11 @@ namespace PROJETO.DataPages
 			global::PROJETO.DataProviders.GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
 			
 			// RadTextBox1 (id) is never read back here. The id is display-only.
-			if (this.PageState != FormStateEnum.Resume) {
+			if (this.PageState != FormStateEnum.View) {
 				Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
 			    if (this.Session["fttitulo27304"] != null) Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string) this.Session["fttitulo27304"])); else Item.SetFieldValue(Item["fttitulo"], null);
 			} else {
-				// In Resume the control values are ignored, and the Item built above is replaced
+				// In View the control values are ignored, and the Item built above is replaced
 				// by the current record at PageNumber.
 				Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Current);
 			}
@@ -339,7 +338,7 @@ namespace PROJETO.DataPages
 				// title.
 				this.InitializeAlias(Item);
 				
-				if (this.PageState == FormStateEnum.FilterMode) { 
+				if (this.PageState == FormStateEnum.Insert) { 
 					this.FillAuxiliarTables(); 
 				} 
 
@@ -393,8 +392,8 @@ namespace PROJETO.DataPages
 				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27304", false, false);
 			}
 			
-			// Only Resume leaves the controls disabled. Every other state enables them.
-			if (!this.PageInsert && this.PageState == FormStateEnum.Resume) this.DisableEnableContros(false);
+			// Only View leaves the controls disabled. Every other state enables them.
+			if (!this.PageInsert && this.PageState == FormStateEnum.View) this.DisableEnableContros(false);
 			else this.DisableEnableContros(true);
 			
 			

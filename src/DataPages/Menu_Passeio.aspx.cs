@@ -190,9 +190,9 @@ namespace PROJETO.DataPages
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
             // editing goes here
-            if ((this.PageState != FormStateEnum.Read) && this.IsPostBack)
+            if ((this.PageState != FormStateEnum.View) && this.IsPostBack)
             {
-                // Control values are copied only outside Read state and only on a postback. On the
+                // Control values are copied only outside View state and only on a postback. On the
                 // first request the item keeps the values it already had.
                 Item.SetFieldValue(Item["titulo"], RadTextBox2.Text, false);
                 // The picture is kept in session as Base64 under "fttitulo27303", which is the
@@ -217,16 +217,16 @@ namespace PROJETO.DataPages
         {
             GeneralDataProviderItem ret = this.PageProvider.GetDataProviderItem(this.DataProvider);
 
-            if (this.PageState != FormStateEnum.Read)
+            if (this.PageState != FormStateEnum.View)
             {
                 // Unlike UpdateItemFromControl, this copy has no IsPostBack check. It applies in
-                // any non-Read state.
+                // any non-View state.
                 ret.SetFieldValue(ret["titulo"], RadTextBox2.Text, false);
                 if (Session["fttitulo27303"] != null) ret.SetFieldValue(ret["fttitulo"], Convert.FromBase64String((String)Session["fttitulo27303"])); else ret.SetFieldValue(ret["fttitulo"], null);
             }
             else
             {
-                // In Read state the controls are ignored. The record at PageNumber is read again
+                // In View state the controls are ignored. The record at PageNumber is read again
                 // and replaces the item obtained above. The result is null when nothing is found.
                 ret = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Current);
             }
@@ -236,9 +236,9 @@ namespace PROJETO.DataPages
                 // Aliases are set before Validate so that validation rules see the current idField
                 // and tituloField.
                 InitializeAlias(ret);
-                if (this.PageState == FormStateEnum.Delete)
+                if (this.PageState == FormStateEnum.Insert)
                 {
-                    // Auxiliary tables are filled only when deleting, before validation runs.
+                    // Auxiliary tables are filled only when inserting, before validation runs.
                     this.FillAuxiliarTables();
                 }
                 this.PageProvider.Validate(ret);
@@ -302,9 +302,9 @@ namespace PROJETO.DataPages
 				// UpdateItemFromControl and LoadItemFromControl read back when saving.
 				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27303", false, false);
             }
-            // Controls stay locked only while viewing, that is, in Read state with inserting off.
+            // Controls stay locked only while viewing, that is, in View state with inserting off.
             // Every other state unlocks them.
-            if (!this.PageInsert && this.PageState == FormStateEnum.Read) 
+            if (!this.PageInsert && this.PageState == FormStateEnum.View) 
                 this.DisableEnableContros(false);
             else
                 this.DisableEnableContros(true);

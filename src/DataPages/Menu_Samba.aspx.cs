@@ -123,7 +123,7 @@ namespace PROJETO.DataPages
 			ErrorLabel = labError;
 
 			// This page never inserts, so controls start disabled and are only enabled by PageEdit
-			// or by ClearFields outside the default state.
+			// or by ClearFields outside the View state.
 			if (!PageInsert)
 				DisableEnableContros(false);
 
@@ -136,9 +136,9 @@ namespace PROJETO.DataPages
 		/// <param name="Item">The Item that receives the values of the form's controls.</param>
 		public override void UpdateItemFromControl(PROJETO.DataProviders.GeneralDataProviderItem Item)
 		{
-			// In the default (view) state, or on the first request, the controls hold no edits, so
+			// In the View state, or on the first request, the controls hold no edits, so
 			// the item keeps its loaded values.
-			if (PageState != FormStateEnum.Default && IsPostBack)
+			if (PageState != FormStateEnum.View && IsPostBack)
 			{
 				Item.SetFieldValue(Item["titulo"], RadTextBox2.Text, false);
 			// The uploaded image travels through the session as a Base64 string; when the key is
@@ -162,9 +162,9 @@ namespace PROJETO.DataPages
 		{
 			PROJETO.DataProviders.GeneralDataProviderItem Item = ((PROJETO.DataProviders.GeneralDataProviderItem)(PageProvider.GetDataProviderItem(DataProvider)));
 
-			// Outside the default state the item is built from the controls; in the default state
+			// Outside the View state the item is built from the controls; in the View state
 			// the current record is read again from the provider instead.
-			if (PageState != FormStateEnum.Default)
+			if (PageState != FormStateEnum.View)
 			{
 				Item.SetFieldValue(Item["titulo"], RadTextBox2.Text, false);
 				if (Session["fttitulo27298"] != null)
@@ -174,16 +174,16 @@ namespace PROJETO.DataPages
 			}
 			else
 			{
-				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, PROJETO.DataProviders.FormPositioningEnum.CurrentItem);
+				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, PROJETO.DataProviders.FormPositioningEnum.Current);
 			}
 
 			if (EnableValidation)
 			{
 				// Aliases must be set before validation, since validation rules may read them.
 				InitializeAlias(Item);
-				if (PageState == FormStateEnum.Update)
+				if (PageState == FormStateEnum.Insert)
 				{
-					// Auxiliary tables are only filled on update, before the item is validated.
+					// Auxiliary tables are only filled on insert, before the item is validated.
 					FillAuxiliarTables();
 				}
 
@@ -246,9 +246,9 @@ namespace PROJETO.DataPages
 
 			}
 
-			// Controls stay disabled in the default state of a page that does not insert, and are
+			// Controls stay disabled in the View state of a page that does not insert, and are
 			// enabled in any other state.
-			if (!PageInsert && PageState == FormStateEnum.Default)
+			if (!PageInsert && PageState == FormStateEnum.View)
 				DisableEnableContros(false);
 			else
 				DisableEnableContros(true);

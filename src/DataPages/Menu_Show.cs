@@ -10,7 +10,7 @@ namespace PROJETO.DataPages {
     using System.Data.SqlClient;
     using System.Collections.Generic;
     using System.Resources;
-    using gDataAccess;
+    using PROJETO.DataProviders;
     using Telerik.Web.UI;
     
     /// <summary>

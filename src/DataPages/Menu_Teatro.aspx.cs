@@ -133,9 +133,9 @@ namespace PROJETO.DataPages
 
 			public override void UpdateItemFromControl(GeneralDataProviderItem Item)
 			{
-				// Control values are copied into Item only on postback and outside Update state;
+				// Control values are copied into Item only on postback and outside View state;
 				// otherwise Item keeps the values it already holds.
-				if (this.PageState != FormStateEnum.Update && this.IsPostBack)
+				if (this.PageState != FormStateEnum.View && this.IsPostBack)
 				{
 					Item.SetFieldValue(Item["titulo"],RadTextBox2.Text);
 					// The image is held in the session as Base64 under "fttitulo" + FormID, the
@@ -153,7 +153,7 @@ namespace PROJETO.DataPages
 			{
 
 				GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
-				if (PageState != FormStateEnum.Update)
+				if (PageState != FormStateEnum.View)
 				{
 					Item.SetFieldValue(Item["titulo"],RadTextBox2.Text);
 					if (Session["fttitulo27306"] != null)
@@ -164,15 +164,15 @@ namespace PROJETO.DataPages
 				}
 				else
 				{
-					// In Update state the item is reread from the provider at PageNumber rather
+					// In View state the item is reread from the provider at PageNumber rather
 					// than built from the controls.
-					Item = this.PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.BasedOnForm);
+					Item = this.PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
 				}
 				if (EnableValidation)
 				{
 					InitializeAlias(Item);
-					// Auxiliary tables are filled only when validating a delete.
-					if (this.PageState == FormStateEnum.Delete)
+					// Auxiliary tables are filled only when validating an insert.
+					if (this.PageState == FormStateEnum.Insert)
 						this.FillAuxiliarTables();
 					this.PageProvider.Validate(Item);
 				}
@@ -210,8 +210,8 @@ namespace PROJETO.DataPages
 			   		RadTextBox2.Text = "";
 			   		MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false); 
 				}
-				// Fields stay locked in Update state and are unlocked in every other state.
-				if (!this.PageInsert && PageState == FormStateEnum.Update)
+				// Fields stay locked in View state and are unlocked in every other state.
+				if (!this.PageInsert && PageState == FormStateEnum.View)
 					DisableEnableContros(false);
 				else
 					DisableEnableContros(true);

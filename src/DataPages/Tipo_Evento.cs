@@ -208,7 +208,7 @@ namespace PROJETO.DataPages
         {
             // Only the name is copied back, and only on a postback outside view mode; the code box
             // is never read here, so tpevento on the item is never changed from this form.
-            if (((this.PageState != FormStateEnum.Visualization) && this.IsPostBack))
+            if (((this.PageState != FormStateEnum.View) && this.IsPostBack))
             {
                 Item.SetFieldValue(Item["nomeev"], this.RadTextBox2.Text);
             }
@@ -218,7 +218,7 @@ namespace PROJETO.DataPages
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
             GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
-            if ((this.PageState != FormStateEnum.Visualization))
+            if ((this.PageState != FormStateEnum.View))
             {
                 Item.SetFieldValue(Item["nomeev"], this.RadTextBox2.Text);
             }
@@ -226,14 +226,14 @@ namespace PROJETO.DataPages
             {
                 // In view mode the controls hold no edits, so the item is reloaded from the
                 // provider at the current record position.
-                Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Atual);
+                Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Current);
             }
             if ((EnableValidation == true))
             {
                 this.InitializeAlias(Item);
                 // Auxiliary tables are filled only when inserting, and before Validate, so
                 // validation rules that depend on them see the data.
-                if ((this.PageState == FormStateEnum.Insertion))
+                if ((this.PageState == FormStateEnum.Insert))
                 {
                     this.FillAuxiliarTables();
                 }
@@ -272,7 +272,7 @@ namespace PROJETO.DataPages
             {
                 this.RadTextBox2.Text = "";
             }
-            if (((this.PageInsert == false) && (this.PageState == FormStateEnum.Visualization)))
+            if (((this.PageInsert == false) && (this.PageState == FormStateEnum.View)))
                 this.DisableEnableContros(false);
             else
                 this.DisableEnableContros(true);
@@ -602,7 +602,7 @@ namespace PROJETO.DataPages
                 GridSource.Rebind();
                 // After a successful change, the form is redisplayed at the current record so that
                 // it reflects the grid's changes.
-                this.PageShow(FormPositioningEnum.Atual, true, false, false);
+                this.PageShow(FormPositioningEnum.Current, true, false, false);
             }
         }
 
@@ -619,7 +619,7 @@ namespace PROJETO.DataPages
                 this.PageErrors.Add(this.GetGridProvider(GridSource).PageErrors);
             }
             else
-                this.PageShow(FormPositioningEnum.Atual, true, false, false);
+                this.PageShow(FormPositioningEnum.Current, true, false, false);
         }
 
         protected void Grid_DeleteCommand(object source, Telerik.Web.UI.GridCommandEventArgs e)
@@ -632,7 +632,7 @@ namespace PROJETO.DataPages
                 this.PageErrors.Add(this.GetGridProvider(GridSource).PageErrors);
             }
             else
-                this.PageShow(FormPositioningEnum.Atual, true, false, false);
+                this.PageShow(FormPositioningEnum.Current, true, false, false);
         }
 
         public override void DeleteChildItens()

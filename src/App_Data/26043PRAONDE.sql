@@ -1,0 +1,12 @@
+CREATE TABLE Tipoevento (tpevento integer primary key, nomeev text not null);
+CREATE TABLE Evento (id integer primary key, tpevento integer not null, nomeev text not null);
+CREATE TABLE Mbaile (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mbalada (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mbeleza (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mcomida (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mesporte (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mfeira (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mpasseio (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Msamba (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mshow (id integer primary key, titulo text not null, fttitulo blob);
+CREATE TABLE Mteatro (id integer primary key, titulo text not null, fttitulo blob);
