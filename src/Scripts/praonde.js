@@ -111,19 +111,5 @@ function OnToolbarClick(command) {
 
 // Default.aspx: the LOGOFF postback that Default.aspx.cs handles.
 function Logoff() {
-    if (typeof __doPostBack === 'function') {
-        __doPostBack('LOGOFF', '');
-        return;
-    }
-    var form = document.forms[0];
-    if (!form) return;
-    var target = form.elements['__EVENTTARGET'];
-    if (!target) {
-        target = document.createElement('input');
-        target.type = 'hidden';
-        target.name = '__EVENTTARGET';
-        form.appendChild(target);
-    }
-    target.value = 'LOGOFF';
-    form.submit();
+    __doPostBack('LOGOFF', '');
 }

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 
 namespace Telerik.Web.UI
 {
-    public enum GridCommandItemDisplay { None, Top, Bottom, TopAndBottom }
+    public enum GridCommandItemDisplay { None, Top }
 
     public enum GridSortOrder { None, Ascending, Descending }
 
@@ -29,15 +29,13 @@ namespace Telerik.Web.UI
 
     public class GridCommandEventArgs : EventArgs
     {
-        public GridCommandEventArgs(GridItem item, string commandName, object commandArgument)
+        public GridCommandEventArgs(GridItem item, string commandName)
         {
             Item = item;
             CommandName = commandName;
-            CommandArgument = commandArgument;
         }
         public GridItem Item { get; private set; }
         public string CommandName { get; private set; }
-        public object CommandArgument { get; private set; }
         public bool Canceled { get; set; }
     }
 
@@ -104,15 +102,10 @@ namespace Telerik.Web.UI
     public class GridColumn
     {
         private readonly TableItemStyle headerStyle = new TableItemStyle();
-        private string uniqueName;
 
         public GridColumn() { Visible = true; }
 
-        public string UniqueName
-        {
-            get { return string.IsNullOrEmpty(uniqueName) ? DefaultUniqueName : uniqueName; }
-            set { uniqueName = value; }
-        }
+        public string UniqueName { get; set; }
         public string HeaderText { get; set; }
         public bool Visible { get; set; }
 
@@ -121,14 +114,11 @@ namespace Telerik.Web.UI
         public TableItemStyle HeaderStyle { get { return headerStyle; } }
 
         public virtual string ColumnType { get { return GetType().Name; } }
-
-        internal virtual string DefaultUniqueName { get { return GetType().Name; } }
     }
 
     public class GridBoundColumn : GridColumn
     {
         public string DataField { get; set; }
-        internal override string DefaultUniqueName { get { return DataField ?? ""; } }
     }
 
     public class GridEditCommandColumn : GridColumn { }
@@ -139,15 +129,7 @@ namespace Telerik.Web.UI
         public string Text { get; set; }
     }
 
-    public class GridColumnCollection : Collection<GridColumn>
-    {
-        internal GridColumn Find(string uniqueName)
-        {
-            foreach (GridColumn column in this)
-                if (column.UniqueName == uniqueName) return column;
-            return null;
-        }
-    }
+    public class GridColumnCollection : Collection<GridColumn> { }
 
     // ---- Editors ----
 
@@ -206,11 +188,6 @@ namespace Telerik.Web.UI
         }
 
         public TableCell this[GridColumn column] { get { return CellOf(column); } }
-
-        public TableCell this[string uniqueName]
-        {
-            get { return OwnerTableView == null ? null : CellOf(OwnerTableView.Columns.Find(uniqueName)); }
-        }
     }
 
     public class GridDataItem : GridEditableItem { }

@@ -87,8 +87,6 @@ namespace Telerik.Web.UI
     [PersistChildren(false)]
     public class RadGrid : WebControl, INamingContainer, IPostBackEventHandler
     {
-        private static readonly int[] PageSizes = { 5, 10, 20, 50 };
-
         private readonly GridTableView masterTableView = new GridTableView();
         private readonly GridExportSettings exportSettings = new GridExportSettings();
         private GridFilterMenu filterMenu;
@@ -101,7 +99,6 @@ namespace Telerik.Web.UI
         private GridCommandItem commandItem;
         private GridDataInsertItem insertItem;
         private GridPagerItem pagerItem;
-        private int pageCount;
 
         public event GridNeedDataSourceEventHandler NeedDataSource;
         public event GridItemEventHandler ItemCreated;
@@ -156,14 +153,13 @@ namespace Telerik.Web.UI
                 case "InitInsert": item = commandItem; break;
                 case "PerformInsert": item = insertItem; break;
                 case "CancelInsert": item = insertItem; commandName = "Cancel"; break;
-                case "Page": item = isNumber && number >= 1 && number <= pageCount ? pagerItem : null; break;
-                case "PageSize": item = isNumber ? pagerItem : null; break;
-                case "Sort": item = IsSortableField(argument) ? headerItem : null; break;
+                case "Page": item = isNumber ? pagerItem : null; break;
+                case "Sort": item = headerItem; break;
                 default: item = isNumber && number < Items.Count ? Items[number] : null; break;
             }
             if (item == null) return;
 
-            GridCommandEventArgs e = new GridCommandEventArgs(item, commandName, argument);
+            GridCommandEventArgs e = new GridCommandEventArgs(item, commandName);
             if (ItemCommand != null) ItemCommand(this, e);
             if (e.Canceled) return;
 
@@ -202,11 +198,6 @@ namespace Telerik.Web.UI
                     CurrentPageIndex = number - 1;
                     ignorePostedRowValues = true;
                     break;
-                case "PageSize":
-                    if (Array.IndexOf(PageSizes, number) >= 0) PageSize = number;
-                    CurrentPageIndex = 0;
-                    ignorePostedRowValues = true;
-                    break;
                 case "Sort":
                     GridSortExpression current = view.SortExpressions.Find(argument);
                     GridSortOrder next = current == null ? GridSortOrder.Ascending
@@ -219,17 +210,6 @@ namespace Telerik.Web.UI
                     break;
             }
             Rebind();
-        }
-
-        private bool IsSortableField(string field)
-        {
-            if (!AllowSorting || string.IsNullOrEmpty(field)) return false;
-            foreach (GridColumn column in Columns)
-            {
-                GridBoundColumn bound = column as GridBoundColumn;
-                if (bound != null && bound.DataField == field) return true;
-            }
-            return false;
         }
 
         // ---- Lifecycle and state ----
@@ -251,12 +231,7 @@ namespace Telerik.Web.UI
 
         protected override void LoadViewState(object savedState)
         {
-            object[] state = savedState as object[];
-            if (state == null || state.Length != 6)
-            {
-                base.LoadViewState(savedState);
-                return;
-            }
+            object[] state = (object[])savedState;
             base.LoadViewState(state[0]);
             currentPageIndex = (int)state[1];
             pageSize = (int)state[2];
@@ -281,23 +256,12 @@ namespace Telerik.Web.UI
             List<object> rows = new List<object>();
             object source = DataSource;
             if (source is IListSource) source = ((IListSource)source).GetList();
-            IEnumerable enumerable = source as IEnumerable;
-            if (enumerable != null && !(source is string))
-                foreach (object row in enumerable) rows.Add(row);
-            int total = AllowCustomPaging ? VirtualItemCount : rows.Count;
-            if (AllowPaging && !AllowCustomPaging)
-            {
-                int start = Math.Min(CurrentPageIndex * PageSize, rows.Count);
-                rows = rows.GetRange(start, Math.Min(PageSize, rows.Count - start));
-            }
-
-            bool top = HasCommandItem(true);
-            bool bottom = HasCommandItem(false);
-            bool insertAtBottom = bottom && !top;
+            if (source != null)
+                foreach (object row in (IEnumerable)source) rows.Add(row);
 
             CreateHeaderItem();
-            if (top) CreateCommandItem("CommandTop");
-            if (view.IsItemInserted && !insertAtBottom) CreateInsertItem();
+            if (view.CommandItemDisplay != GridCommandItemDisplay.None) CreateCommandItem();
+            if (view.IsItemInserted) CreateInsertItem();
 
             for (int i = 0; i < rows.Count; i++)
             {
@@ -320,15 +284,7 @@ namespace Telerik.Web.UI
                 Raise(ItemDataBound, none);
             }
 
-            if (bottom) CreateCommandItem("CommandBottom");
-            if (view.IsItemInserted && insertAtBottom) CreateInsertItem();
-            if (AllowPaging) CreatePagerItem(total);
-        }
-
-        private bool HasCommandItem(bool top)
-        {
-            GridCommandItemDisplay display = masterTableView.CommandItemDisplay;
-            return display == GridCommandItemDisplay.TopAndBottom || display == (top ? GridCommandItemDisplay.Top : GridCommandItemDisplay.Bottom);
+            if (AllowPaging) CreatePagerItem(VirtualItemCount);
         }
 
         private T AddItem<T>(T item, string id, int index, bool editMode) where T : GridItem
@@ -380,12 +336,12 @@ namespace Telerik.Web.UI
             Raise(ItemDataBound, header);
         }
 
-        private void CreateCommandItem(string id)
+        private void CreateCommandItem()
         {
-            GridCommandItem item = AddItem(new GridCommandItem(), id, -1, false);
+            GridCommandItem item = AddItem(new GridCommandItem(), "CommandTop", -1, false);
             item.CssClass = "rgCommandRow";
             item.SpansAllColumns = true;
-            if (commandItem == null) commandItem = item;
+            commandItem = item;
             TableCell cell = new TableCell();
             item.Cells.Add(cell);
             cell.Controls.Add(Link("Adicionar novo registro", "InitInsert"));
@@ -452,7 +408,7 @@ namespace Telerik.Web.UI
         private void FillRowValues(GridEditableItem item, object row, bool usePostedValues)
         {
             if (row != null)
-                foreach (string key in masterTableView.DataKeyNames ?? new string[0])
+                foreach (string key in masterTableView.DataKeyNames)
                     if (!string.IsNullOrEmpty(key)) item.DataKeyValues[key] = DataBinder.Eval(row, key);
             bool postBack = Page != null && Page.IsPostBack;
             for (int i = 0; i < Columns.Count; i++)
@@ -487,35 +443,23 @@ namespace Telerik.Web.UI
             pagerItem = pager;
             TableCell cell = new TableCell();
             pager.Cells.Add(cell);
-            int pages = pageCount = total <= 0 ? 1 : (total + PageSize - 1) / PageSize;
+            int pages = total <= 0 ? 1 : (total + PageSize - 1) / PageSize;
             int current = CurrentPageIndex;
             ControlCollection parts = cell.Controls;
 
             if (current > 0) parts.Add(Link("&lsaquo; Anterior", "Page$" + current.ToString(CultureInfo.InvariantCulture)));
-            int first = current / 10 * 10;
-            int last = Math.Min(pages, first + 10);
-            if (first > 0) { parts.Add(new LiteralControl(" ")); parts.Add(Link("...", "Page$" + first.ToString(CultureInfo.InvariantCulture))); }
-            for (int p = first; p < last; p++)
+            for (int p = 0; p < pages; p++)
             {
                 string number = (p + 1).ToString(CultureInfo.InvariantCulture);
                 parts.Add(new LiteralControl(" "));
                 parts.Add(p == current ? (Control)new LiteralControl("<b>" + number + "</b>") : Link(number, "Page$" + number));
             }
-            if (last < pages) { parts.Add(new LiteralControl(" ")); parts.Add(Link("...", "Page$" + (last + 1).ToString(CultureInfo.InvariantCulture))); }
             if (current < pages - 1) { parts.Add(new LiteralControl(" ")); parts.Add(Link("Pr&oacute;xima &rsaquo;", "Page$" + (current + 2).ToString(CultureInfo.InvariantCulture))); }
 
             parts.Add(new LiteralControl(" &nbsp; "));
-            parts.Add(new Label { ID = "ChangePageSizeLabel", Text = "Tamanho da p&aacute;gina:" });
-            parts.Add(new LiteralControl(" "));
-            RadComboBox sizes = new RadComboBox { ID = "PageSizeComboBox" };
-            parts.Add(sizes);
-            foreach (int size in PageSizes)
-            {
-                string text = size.ToString(CultureInfo.InvariantCulture);
-                sizes.Items.Add(new ListItem(text, text) { Selected = size == PageSize });
-            }
-            Page.ClientScript.GetPostBackEventReference(this, "");
-            sizes.Attributes["onchange"] = "__doPostBack('" + UniqueID + "','PageSize$' + this.value);";
+            // The page size is set in the markup: the label and box that would change it stay empty.
+            parts.Add(new Label { ID = "ChangePageSizeLabel" });
+            parts.Add(new RadComboBox { ID = "PageSizeComboBox" });
 
             parts.Add(new LiteralControl(" &nbsp; P&aacute;gina " + (current + 1).ToString(CultureInfo.InvariantCulture)
                 + " de " + pages.ToString(CultureInfo.InvariantCulture)));
@@ -542,7 +486,7 @@ namespace Telerik.Web.UI
             {
                 GridItem item = control as GridItem;
                 if (item == null) continue;
-                if (item is GridCommandItem) item.Visible = HasCommandItem(item.ID == "CommandTop");
+                if (item is GridCommandItem) item.Visible = masterTableView.CommandItemDisplay != GridCommandItemDisplay.None;
                 if (item.SpansAllColumns)
                 {
                     if (item.Cells.Count > 0) item.Cells[0].ColumnSpan = Math.Max(1, visibleColumns);

@@ -26,12 +26,11 @@ namespace Telerik.Web.UI
         public RadMenuItemCollection Items { get { return items; } }
     }
 
-    /// <summary>Nested lists; sub-lists open on hover through a small style sheet written once per request.</summary>
+    /// <summary>Nested lists; sub-lists open on hover through a small style sheet.</summary>
     [ParseChildren(true)]
     [PersistChildren(false)]
     public class RadMenu : WebControl
     {
-        private const string StyleKey = "Telerik.Web.UI.RadMenu.Style";
         private const string Css = "<style type=\"text/css\">"
             + "ul.rmMenu,ul.rmMenu ul{list-style:none;margin:0;padding:0}"
             + "ul.rmMenu li{position:relative}"
@@ -52,12 +51,7 @@ namespace Telerik.Web.UI
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            HttpContext context = HttpContext.Current;
-            if (context == null || context.Items[StyleKey] == null)
-            {
-                writer.Write(Css);
-                if (context != null) context.Items[StyleKey] = true;
-            }
+            writer.Write(Css);
             RenderList(writer, items, "rmMenu");
         }
 
@@ -66,7 +60,6 @@ namespace Telerik.Web.UI
             writer.Write("<ul class=\"" + cssClass + "\">");
             foreach (RadMenuItem item in list)
             {
-                if (!item.Visible) continue;
                 writer.Write("<li>");
                 string text = HttpUtility.HtmlEncode(item.Text ?? "");
                 if (!string.IsNullOrEmpty(item.NavigateUrl))
@@ -78,9 +71,7 @@ namespace Telerik.Web.UI
                 }
                 else
                     writer.Write("<span>" + text + "</span>");
-                bool anyVisible = false;
-                foreach (RadMenuItem child in item.Items) anyVisible |= child.Visible;
-                if (anyVisible) RenderList(writer, item.Items, "rmGroup");
+                if (item.Items.Count > 0) RenderList(writer, item.Items, "rmGroup");
                 writer.Write("</li>");
             }
             writer.Write("</ul>");

@@ -35,7 +35,6 @@ namespace Telerik.Web.UI
         {
             foreach (RadToolBarButton button in items)
             {
-                if (!button.Visible) continue;
                 writer.Write("<button type=\"button\"");
                 if (!string.IsNullOrEmpty(button.ID))
                     writer.Write(" id=\"" + HttpUtility.HtmlAttributeEncode(button.ClientID) + "\"");
