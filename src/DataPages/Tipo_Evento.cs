@@ -426,9 +426,8 @@ namespace PROJETO.DataPages
         {
             if (((e.Item is Telerik.Web.UI.GridEditableItem) && e.Item.IsInEditMode))
             {
-                // In edit mode the first column's width alternates between 20px and 70px, widening
-                // to make room for the update and cancel buttons and narrowing again on the next
-                // pass.
+                // In edit mode the first column widens from 20px to 70px to make room for the update
+                // and cancel buttons, and stays wide on later passes while the row is edited.
                 if (((this.Grid1.Columns[0].ColumnType == "GridEditCommandColumn") 
                             && (this.PageOperations.AllowUpdate == true)))
                 {
@@ -436,7 +435,7 @@ namespace PROJETO.DataPages
                     {
                         this.Grid1.Columns[0].HeaderStyle.Width = System.Web.UI.WebControls.Unit.Parse("70px");
                     }
-                    else
+                    else if ((this.Grid1.Columns[0].Visible == false))
                     {
                         this.Grid1.Columns[0].HeaderStyle.Width = System.Web.UI.WebControls.Unit.Parse("20px");
                     }
