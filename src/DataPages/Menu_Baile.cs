@@ -213,7 +213,7 @@ namespace PROJETO.DataPages {
 		// The uploaded image sits in session as a Base64 string under "fttitulo27297". If that
 		// entry is missing, null is written to the field, so the stored image is cleared rather
 		// than kept.
-		if((string)Session["fttitulo27297"] != null) 
+		if(Session["fttitulo27297"] != null) 
 			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27297"]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);
@@ -249,7 +249,7 @@ namespace PROJETO.DataPages {
             
 
 		// Same session key rule as in UpdateItemFromControl: no session entry means a null image.
-		if((string)Session["fttitulo27297"] != null) 
+		if(Session["fttitulo27297"] != null) 
 			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27297"]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);

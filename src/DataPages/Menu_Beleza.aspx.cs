@@ -135,7 +135,7 @@ namespace PROJETO.DataPages
         /// Filled by InitializeAlias and passed to the provider as "idField"; stays 0 when the
         /// record's id is missing or not numeric.
         /// </summary>
-        public long idField = (long) 0;
+        public long idField = 0;
 
         public string tituloField = @"";
         
@@ -167,10 +167,10 @@ namespace PROJETO.DataPages
             // AJAX response is applied.
             if(this.IsPostBack)
             {
-                ((RadAjaxControl)this.AjaxPanel).ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
+                this.AjaxPanel.ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
             }
 
-            ((RadAjaxControl)this.AjaxPanel).ResponseScripts.Add("setTimeout(\"RegisterClientValidateScript();\",100);");
+            this.AjaxPanel.ResponseScripts.Add("setTimeout(\"RegisterClientValidateScript();\",100);");
             
             this.ErrorLabel = this.labError;
             
@@ -193,7 +193,7 @@ namespace PROJETO.DataPages
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
                 // The picture travels as a Base64 string in session under the same key given to
                 // PrepareMediaHandler; no entry clears the picture to null.
-                if((string) this.Session["fttitulo27307"] != null)
+                if(this.Session["fttitulo27307"] != null)
                     Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27307"]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
@@ -213,7 +213,7 @@ namespace PROJETO.DataPages
             {
               
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-                if((string) this.Session["fttitulo27307"] != null)
+                if(this.Session["fttitulo27307"] != null)
                     Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27307"]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);

@@ -288,7 +288,7 @@ namespace PROJETO.DataPages
 			// On every postback the client is told to run InitializeClient again, 100 ms after the
 			// script executes.
 			if (this.IsPostBack) {
-				((RadAjaxControl)this.AjaxPanel).ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
+				this.AjaxPanel.ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
 			}
 			
 			this.ErrorLabel = labError;

@@ -127,7 +127,7 @@ namespace PROJETO.DataPages
 
         #region Page Properties
 
-        public long idField = (long) 0;
+        public long idField = 0;
 
         public string tituloField = @"";
         
@@ -158,7 +158,7 @@ namespace PROJETO.DataPages
             // AJAX response is applied.
             if(this.IsPostBack)
             {
-                ((RadAjaxControl)this.AjaxPanel).ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
+                this.AjaxPanel.ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
             }
 
             this.ErrorLabel = this.labError;
@@ -182,7 +182,7 @@ namespace PROJETO.DataPages
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
                 // The picture is held in session as a Base64 string under the key given to
                 // PrepareMediaHandler; no entry sets the field to null.
-                if((string) this.Session["fttitulo27301"] != null)
+                if(this.Session["fttitulo27301"] != null)
                     Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27301"]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
@@ -202,7 +202,7 @@ namespace PROJETO.DataPages
             {
               
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-                if((string) this.Session["fttitulo27301"] != null)
+                if(this.Session["fttitulo27301"] != null)
                     Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27301"]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);

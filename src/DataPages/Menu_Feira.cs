@@ -214,7 +214,7 @@ namespace PROJETO.DataPages {
 		// The uploaded image sits in session as a Base64 string under "fttitulo" plus the FormID,
 		// the same key given to PrepareMediaHandler. If that entry is missing, null is written to
 		// the field, so the stored image is cleared rather than kept.
-		if((string)Session["fttitulo27302"] != null) 
+		if(Session["fttitulo27302"] != null) 
 			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27302"]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);
@@ -250,7 +250,7 @@ namespace PROJETO.DataPages {
             
 
 		// Same session key rule as in UpdateItemFromControl: no session entry means a null image.
-		if((string)Session["fttitulo27302"] != null) 
+		if(Session["fttitulo27302"] != null) 
 			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27302"]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);

@@ -160,7 +160,7 @@ namespace PROJETO.DataPages
 		/// <returns>A PROJETO.DataProviders.GeneralDataProviderItem object that contains the new data from components.</returns>
 		public override PROJETO.DataProviders.GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
 		{
-			PROJETO.DataProviders.GeneralDataProviderItem Item = ((PROJETO.DataProviders.GeneralDataProviderItem)(PageProvider.GetDataProviderItem(DataProvider)));
+			PROJETO.DataProviders.GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
 
 			// Outside the View state the item is built from the controls; in the View state
 			// the current record is read again from the provider instead.
@@ -377,4 +377,3 @@ namespace PROJETO.DataPages
 
 	}
 }
-#pragma warning restore 1591

@@ -346,7 +346,7 @@ namespace PROJETO.DataPages
             }
             try
             {
-                nomeevField = Convert.ToString(Item["nomeev"].GetFormattedValue());
+                nomeevField = Item["nomeev"].GetFormattedValue();
             }
             catch
             {
