@@ -98,8 +98,7 @@ namespace PROJETO
                 
                 // postEventSourceID names the standard "__EVENTTARGET" form field. A postback
                 // whose event target is "LOGOFF" signs the user out.
-                String id = Request[postEventSourceID];
-                if (id == "LOGOFF")
+                if (Request[postEventSourceID] == "LOGOFF")
                 {
                     // Logoff is handled before the authentication check, so it works even when the
                     // login is the thing being ended. SessionClose redirects, which ends this

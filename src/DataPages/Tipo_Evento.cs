@@ -561,7 +561,6 @@ namespace PROJETO.DataPages
         protected void Grid_NeedDataSource(object source, Telerik.Web.UI.GridNeedDataSourceEventArgs e)
         {
             int VirtualItemCount = 0;
-            string orderByString = "";
             Telerik.Web.UI.RadGrid GridSource = ((Telerik.Web.UI.RadGrid)(source));
             this.InitializeGridData(GridSource);
             if ((GridSource.MasterTableView.SortExpressions.Count > 0))
@@ -655,7 +654,6 @@ namespace PROJETO.DataPages
             {
                 for (int i = Position; (Grid.MasterTableView.Items.Count > i); i++)
                 {
-                    string GridSource = Grid.ID;
                     Tuple<Hashtable, Hashtable> formValues = FillGridValues(Grid.MasterTableView.Items[i], Grid);
                     this.GetGridProvider(Grid).DeleteItem(this, Grid.ID, formValues.Item1, formValues.Item2);
                     if ((this.GetGridProvider(Grid).PageErrors != null))
@@ -686,8 +684,7 @@ namespace PROJETO.DataPages
             Hashtable instances = (formValues.Clone() as Hashtable);
             foreach (string key in Grid.MasterTableView.DataKeyNames)
             {
-                Func<System.Collections.Generic.KeyValuePair<string, COMPONENTS.Data.FieldBase>, bool> func = (f => f.Value.Name == key);
-                string keyField = this.GetGridProvider(Grid).DataProvider.Item.Fields.Where(func).Select(f => f.Key).FirstOrDefault();
+                string keyField = this.GetGridProvider(Grid).DataProvider.Item.Fields.Where(f => f.Value.Name == key).Select(f => f.Key).FirstOrDefault();
                 // Key values not shown as editable columns are taken from the row's data keys so
                 // that the provider can identify the record.
                 if ((formValues.ContainsKey(key) == false))
@@ -706,8 +703,7 @@ namespace PROJETO.DataPages
 
         private void InitializeGridData(Telerik.Web.UI.RadGrid Grid)
         {
-            string controlName = Grid.ID;
-            switch (controlName)
+            switch (Grid.ID)
             {
                 case "Grid1":
                     try
@@ -737,8 +733,7 @@ namespace PROJETO.DataPages
 
         public override PROJETO.DataProviders.GeneralGridProvider GetGridProvider(Telerik.Web.UI.RadGrid Grid)
         {
-            string controlName = Grid.ID;
-            switch (controlName)
+            switch (Grid.ID)
             {
                 case "Grid1":
                     return this.PageProvider.Tipo_Evento_Grid1Provider;
