@@ -178,8 +178,8 @@ namespace PROJETO.DataPages
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
                 // The picture is held in session as a Base64 string under the key given to
                 // PrepareMediaHandler; no entry sets the field to null.
-                if(this.Session["fttitulo27299"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27299"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -198,8 +198,8 @@ namespace PROJETO.DataPages
             {
               
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-                if(this.Session["fttitulo27299"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27299"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -261,7 +261,7 @@ namespace PROJETO.DataPages
             if (ShouldClearFields)
             {
                 this.RadTextBox2.Text = "";
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27299",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             }
             // Esta lógica faz com que se os controles estiverem desabilitados por falta de direito de acesso
             // À registros, o sistema irá apenas desabilitá-los, independente de serem de import
@@ -307,9 +307,9 @@ namespace PROJETO.DataPages
             // Both null and DBNull are checked before the cast to a byte array; either one clears
             // the picture.
             if ((Item != null) && (Item["fttitulo"].GetValue() != null) && !(Item["fttitulo"].GetValue() is DBNull))
-                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo27299",false, false);
+                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo" + FormID,false, false);
             else
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27299",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             
             this.ApplyMasks(this.RadTextBox1);
             this.ApplyMasks(this.RadTextBox2);

@@ -26,7 +26,7 @@ namespace PROJETO.DataPages
         
         /// <summary>
         /// Also the suffix of the session key "fttitulo27307" that holds the picture, so changing
-        /// it means changing every such key in this page.
+        /// it means changing the key in the page's markup too.
         /// </summary>
         public override string FormID
         {
@@ -193,8 +193,8 @@ namespace PROJETO.DataPages
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
                 // The picture travels as a Base64 string in session under the same key given to
                 // PrepareMediaHandler; no entry clears the picture to null.
-                if(this.Session["fttitulo27307"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27307"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -213,8 +213,8 @@ namespace PROJETO.DataPages
             {
               
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-                if(this.Session["fttitulo27307"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27307"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -277,7 +277,7 @@ namespace PROJETO.DataPages
             if (ShouldClearFields)
             {
                 this.RadTextBox2.Text = "";
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27307",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             }
             // Esta lógica faz com que se os controles estiverem desabilitados por falta de direito de acesso
             // À registros, o sistema irá apenas desabilitá-los, independente de serem de import
@@ -323,9 +323,9 @@ namespace PROJETO.DataPages
             // The value is checked for both null and DBNull before the cast to a byte array;
             // either one clears the picture.
             if ((Item != null) && (Item["fttitulo"].GetValue() != null) && !(Item["fttitulo"].GetValue() is DBNull))
-                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo27307",false, false);
+                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo" + FormID,false, false);
             else
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27307",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             
             this.ApplyMasks(this.RadTextBox1);
             this.ApplyMasks(this.RadTextBox2);

@@ -158,7 +158,7 @@ namespace PROJETO.DataPages
 		public override string FormID {
 			get {
 				// This value is also the suffix of the session key "fttitulo27304" used for the
-				// picture, so changing one means changing the other.
+				// picture, as in the page's markup, so changing one means changing the other.
 				return "27304";
 			}
 		}
@@ -311,7 +311,7 @@ namespace PROJETO.DataPages
 			    // The picture is read from the session as Base64 text, not from a control. A
 			    // missing key writes null and clears the stored picture. Text that is not valid
 			    // Base64 makes FromBase64String throw.
-			    if (this.Session["fttitulo27304"] != null) Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string) this.Session["fttitulo27304"])); else Item.SetFieldValue(Item["fttitulo"], null);
+			    if (this.Session["fttitulo" + FormID] != null) Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string) this.Session["fttitulo" + FormID])); else Item.SetFieldValue(Item["fttitulo"], null);
 			}
 			
 			this.InitializeAlias(Item);
@@ -326,7 +326,7 @@ namespace PROJETO.DataPages
 			// RadTextBox1 (id) is never read back here. The id is display-only.
 			if (this.PageState != FormStateEnum.View) {
 				Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-			    if (this.Session["fttitulo27304"] != null) Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string) this.Session["fttitulo27304"])); else Item.SetFieldValue(Item["fttitulo"], null);
+			    if (this.Session["fttitulo" + FormID] != null) Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string) this.Session["fttitulo" + FormID])); else Item.SetFieldValue(Item["fttitulo"], null);
 			} else {
 				// In View the control values are ignored, and the Item built above is replaced
 				// by the current record at PageNumber.
@@ -389,7 +389,7 @@ namespace PROJETO.DataPages
 				this.RadTextBox2.Text = "";
 				// Uses the same session key that UpdateItemFromControl and LoadItemFromControl
 				// read the picture from.
-				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27304", false, false);
+				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
 			}
 			
 			// Only View leaves the controls disabled. Every other state enables them.
@@ -451,9 +451,9 @@ namespace PROJETO.DataPages
 			// session slot is reset with null.
 			if (Item != null && Item["fttitulo"].GetValue() != null && !(Item["fttitulo"].GetValue() is System.DBNull)) {
 			    // This cast requires the field to hold a byte array.
-			    MediaHandlerHelper.PrepareMediaHandler((byte[]) Item["fttitulo"].GetValue(), "fttitulo27304", false, false);
+			    MediaHandlerHelper.PrepareMediaHandler((byte[]) Item["fttitulo"].GetValue(), "fttitulo" + FormID, false, false);
 			} else {
-			    MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27304", false, false);
+			    MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
 			}
 			
 			// Masks are applied after the loaded values are placed in the boxes.

@@ -22,7 +22,7 @@ namespace PROJETO.DataPages
         
         /// <summary>
         /// Also the suffix of the session key "fttitulo27301" that holds the picture; the key must
-        /// match in every method here.
+        /// match the one in the page's markup.
         /// </summary>
         public override string FormID
         {
@@ -182,8 +182,8 @@ namespace PROJETO.DataPages
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
                 // The picture is held in session as a Base64 string under the key given to
                 // PrepareMediaHandler; no entry sets the field to null.
-                if(this.Session["fttitulo27301"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27301"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -202,8 +202,8 @@ namespace PROJETO.DataPages
             {
               
                 Item.SetFieldValue(Item["titulo"], this.RadTextBox2.Text, false);
-                if(this.Session["fttitulo27301"] != null)
-                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo27301"]));
+                if(this.Session["fttitulo" + FormID] != null)
+                    Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)this.Session["fttitulo" + FormID]));
                 else
                     Item.SetFieldValue(Item["fttitulo"], null);
                 
@@ -265,7 +265,7 @@ namespace PROJETO.DataPages
             if (ShouldClearFields)
             {
                 this.RadTextBox2.Text = "";
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27301",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             }
             // Esta lógica faz com que se os controles estiverem desabilitados por falta de direito de acesso
             // À registros, o sistema irá apenas desabilitá-los, independente de serem de import
@@ -311,9 +311,9 @@ namespace PROJETO.DataPages
             // Both null and DBNull are checked before the cast to a byte array; either one clears
             // the picture.
             if ((Item != null) && (Item["fttitulo"].GetValue() != null) && !(Item["fttitulo"].GetValue() is DBNull))
-                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo27301",false, false);
+                MediaHandlerHelper.PrepareMediaHandler((Byte[]) Item["fttitulo"].GetValue(), "fttitulo" + FormID,false, false);
             else
-                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27301",false, false);
+                MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID,false, false);
             
             this.ApplyMasks(this.RadTextBox1);
             this.ApplyMasks(this.RadTextBox2);

@@ -199,7 +199,7 @@ namespace PROJETO.DataPages
                 // field name followed by FormID. DefinePageContent and ClearFields use the same
                 // key, so renaming it means changing all of them. When no key is stored, the field
                 // is set to null and the picture is cleared.
-                if (Session["fttitulo27303"] != null) Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo27303"])); else Item.SetFieldValue(Item["fttitulo"], null);
+                if (Session["fttitulo" + FormID] != null) Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo" + FormID])); else Item.SetFieldValue(Item["fttitulo"], null);
             }
 
             // This runs in every state, so the alias variables always match the item, even when
@@ -222,7 +222,7 @@ namespace PROJETO.DataPages
                 // Unlike UpdateItemFromControl, this copy has no IsPostBack check. It applies in
                 // any non-View state.
                 ret.SetFieldValue(ret["titulo"], RadTextBox2.Text, false);
-                if (Session["fttitulo27303"] != null) ret.SetFieldValue(ret["fttitulo"], Convert.FromBase64String((String)Session["fttitulo27303"])); else ret.SetFieldValue(ret["fttitulo"], null);
+                if (Session["fttitulo" + FormID] != null) ret.SetFieldValue(ret["fttitulo"], Convert.FromBase64String((String)Session["fttitulo" + FormID])); else ret.SetFieldValue(ret["fttitulo"], null);
             }
             else
             {
@@ -300,7 +300,7 @@ namespace PROJETO.DataPages
 				this.RadTextBox2.Text = "";
 				// This resets the picture held under "fttitulo27303", the same key that
 				// UpdateItemFromControl and LoadItemFromControl read back when saving.
-				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27303", false, false);
+				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
             }
             // Controls stay locked only while viewing, that is, in View state with inserting off.
             // Every other state unlocks them.
@@ -363,11 +363,11 @@ namespace PROJETO.DataPages
 			// under the shared session key.
 			if (Item != null && Item["fttitulo"].GetValue() != null && !(Item["fttitulo"].GetValue() is System.DBNull))
 			{
-				MediaHandlerHelper.PrepareMediaHandler((Byte[])Item["fttitulo"].GetValue(), "fttitulo27303", false, false);
+				MediaHandlerHelper.PrepareMediaHandler((Byte[])Item["fttitulo"].GetValue(), "fttitulo" + FormID, false, false);
 			}
 			else
 			{
-				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27303", false, false);
+				MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
 			}
 
             // get latest version of masks

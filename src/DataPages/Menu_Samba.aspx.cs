@@ -143,8 +143,8 @@ namespace PROJETO.DataPages
 				Item.SetFieldValue(Item["titulo"], RadTextBox2.Text, false);
 			// The uploaded image travels through the session as a Base64 string; when the key is
 			// absent the image field is set to null, clearing any stored picture.
-			if (Session["fttitulo27298"] != null)
-				Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)Session["fttitulo27298"]));
+			if (Session["fttitulo" + FormID] != null)
+				Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)Session["fttitulo" + FormID]));
 			else
 				Item.SetFieldValue(Item["fttitulo"], null);
 			}
@@ -167,8 +167,8 @@ namespace PROJETO.DataPages
 			if (PageState != FormStateEnum.View)
 			{
 				Item.SetFieldValue(Item["titulo"], RadTextBox2.Text, false);
-				if (Session["fttitulo27298"] != null)
-					Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)Session["fttitulo27298"]));
+				if (Session["fttitulo" + FormID] != null)
+					Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((string)Session["fttitulo" + FormID]));
 				else
 					Item.SetFieldValue(Item["fttitulo"], null);
 			}
@@ -242,7 +242,7 @@ namespace PROJETO.DataPages
 				RadTextBox2.Text = "";
 				// Clearing the media handler under the same session key also empties the image
 				// that UpdateItemFromControl would write back.
-				global::MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27298", false);
+				global::MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false);
 
 			}
 
@@ -312,11 +312,11 @@ namespace PROJETO.DataPages
 				{
 					// The stored image is placed under the session key that the upload path later
 					// reads back.
-					global::MediaHandlerHelper.PrepareMediaHandler((byte[])Item["fttitulo"].GetValue(), "fttitulo27298");
+					global::MediaHandlerHelper.PrepareMediaHandler((byte[])Item["fttitulo"].GetValue(), "fttitulo" + FormID);
 				}
 				else
 				{
-					global::MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27298");
+					global::MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID);
 				}
 				ApplyMasks(RadTextBox1);
 				ApplyMasks(RadTextBox2);

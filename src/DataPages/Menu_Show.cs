@@ -40,7 +40,7 @@ namespace PROJETO.DataPages {
         /// </summary>
         public override string FormID {
             // The FormID also names the session key "fttitulo27305" used for the image, so both
-            // must change together.
+            // must change together with the page's markup.
             get { return "27305"; }
         }
 
@@ -213,8 +213,8 @@ namespace PROJETO.DataPages {
 		// The uploaded image sits in session as a Base64 string under "fttitulo27305". If that
 		// entry is missing, null is written to the field, so the stored image is cleared rather
 		// than kept.
-		if(Session["fttitulo27305"] != null) 
-			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27305"]));
+		if(Session["fttitulo" + FormID] != null) 
+			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo" + FormID]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);
 		
@@ -249,8 +249,8 @@ namespace PROJETO.DataPages {
             
 
 		// Same session key rule as in UpdateItemFromControl: no session entry means a null image.
-		if(Session["fttitulo27305"] != null) 
-			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo27305"]));
+		if(Session["fttitulo" + FormID] != null) 
+			Item.SetFieldValue(Item["fttitulo"], System.Convert.FromBase64String((string)Session["fttitulo" + FormID]));
 		else 
 			Item.SetFieldValue(Item["fttitulo"], null);
 		
@@ -333,7 +333,7 @@ namespace PROJETO.DataPages {
 
 		// Passing null under this form's session key drops any pending image, so a later save
 		// writes null to the image field.
-		MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27305", false, false);
+		MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
 	
             
                 }
@@ -400,9 +400,9 @@ base.PageEdit();
             // Both null and DBNull mean no stored image. Only a real value is cast to byte[] and
             // handed to the media handler.
             if ((Item != null) && (Item["fttitulo"].GetValue() != null) && !(Item["fttitulo"].GetValue() is DBNull)) {
-			MediaHandlerHelper.PrepareMediaHandler((byte[]) Item["fttitulo"].GetValue(), "fttitulo27305", false, false);
+			MediaHandlerHelper.PrepareMediaHandler((byte[]) Item["fttitulo"].GetValue(), "fttitulo" + FormID, false, false);
             } else {
-			MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo27305", false, false);
+			MediaHandlerHelper.PrepareMediaHandler(null, "fttitulo" + FormID, false, false);
             }
 
             ApplyMasks(this.RadTextBox1);

@@ -141,8 +141,8 @@ namespace PROJETO.DataPages
 					// The image is held in the session as Base64 under "fttitulo" + FormID, the
 					// same key passed to the media handler; with no session entry the image is set
 					// to null.
-					if (Session["fttitulo27306"] != null)
-						Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo27306"]));
+					if (Session["fttitulo" + FormID] != null)
+						Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo" + FormID]));
 					else
 						Item.SetFieldValue(Item["fttitulo"], null);
 				}
@@ -156,8 +156,8 @@ namespace PROJETO.DataPages
 				if (PageState != FormStateEnum.View)
 				{
 					Item.SetFieldValue(Item["titulo"],RadTextBox2.Text);
-					if (Session["fttitulo27306"] != null)
-						Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo27306"]));
+					if (Session["fttitulo" + FormID] != null)
+						Item.SetFieldValue(Item["fttitulo"], Convert.FromBase64String((String)Session["fttitulo" + FormID]));
 					else
 						Item.SetFieldValue(Item["fttitulo"], null);
 					
